@@ -1,0 +1,23 @@
+using System.IO;
+using System.Reflection;
+using VadimSlynko.General.TextUtilities;
+
+
+namespace CyvoTra.Core.Web
+{
+    public class InitiateDatabase
+    {
+        /// <summary>
+        /// Reads an embedded resource under the ExampleSetup namespace and converts its line
+        /// endings to the local form.
+        /// </summary>
+        public static string LoadScript(string fileName)
+        {
+            const string assembly = "CyvoTra.Core.Web.ExampleSetup";
+            string scriptFetchName = assembly + "." + fileName;
+            return new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(scriptFetchName)).ReadToEnd().ToLocalNewLine();
+        }
+
+
+    }
+}
