@@ -10,7 +10,6 @@ using System.Reflection;
 using System.IO;
 using CyvoTra.Utils;
 using CyvoTra;
-using CyvoTra.Bruker;
 using CyvoTra.BrukerBugs;
 using CyvoTra.ScriptingEngine;
 
@@ -356,16 +355,16 @@ namespace CyvoTra.Core
             // Two backslash characters are produced because the path is emitted inside a Python
             // string literal.
             string fileSepPath = ((string)GetValue("spectrometer.software.os")).ToLower().Contains("windows") ? @"\\" : @"/";
-            OSType OS = ((string)GetValue("spectrometer.software.os")).ToLower().Contains("windows") ? OSType.Win : OSType.Linux;
+            OSType OS = ((string)GetValue("spectrometer.software.os")).ToLower().Contains("windows") ? OSType.Windows : OSType.Unix;
 
             //this string manage newlines based on the OS
             string newLine = String.Empty;
             switch (OS)
             {
-                case OSType.Win:
+                case OSType.Windows:
                     newLine = "\r\n";
                     break;
-                case OSType.Linux:
+                case OSType.Unix:
                     newLine = "\n";
                     break;
                 case OSType.Mac:

@@ -1,0 +1,11 @@
+# Spectrometer: the software, its operating system and the folders where the experiment files go.
+ExpScope.AddParameter("spectrometer.name", "Example 600 MHz")
+ExpScope.AddParameter("spectrometer.software.os", "Linux")
+ExpScope.AddParameter("spectrometer.software.homedir", "/opt/nmr/exp/stan/nmr/lists")
+ExpScope.AddParameter("spectrometer.software.homedir.macro", "/opt/nmr/exp/stan/nmr/lists/mac/")
+ExpScope.AddParameter("spectrometer.software.homedir.pulprog", "/opt/nmr/exp/stan/nmr/lists/pp/")
+ExpScope.AddParameter("spectrometer.software.homedir.spnam", "/opt/nmr/exp/stan/nmr/lists/wave/")
+ExpScope.AddParameter("spectrometer.software.homedir.cpdprg", "/opt/nmr/exp/stan/nmr/lists/cpd/")
+ExpScope.AddParameter("spectrometer.software.homedir.fq1list", "/opt/nmr/exp/stan/nmr/lists/f1/")
+ExpScope.AddParameter("spectrometer.software.homedir.scripts", "/opt/nmr/exp/stan/nmr/lists/scripts/")
+ExpScope.AddParameter("spectrometer.probe.p1", 9.5)
