@@ -43,5 +43,5 @@ namespace CyvoTra.Core
         #endregion //Methods
     }
 
-    public enum LogBookEntryType { General, Warning, Error, Status, Checkpoint }
+    public enum LogBookEntryType { General, Warning, Error, Status, Checkpoint, Debug, Database, Information }
 }

@@ -1,7 +1,7 @@
 using System;
-using System.Data.EntityClient;
-using System.Data.Objects;
-using System.Data.Objects.DataClasses;
+using System.Data.Entity.Core.EntityClient;
+using System.Data.Entity.Core.Objects;
+using System.Data.Entity.Core.Objects.DataClasses;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using CyvoTra.Core;
@@ -95,7 +95,7 @@ namespace CyvoTra.Core.Web
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "BaseComponentBaseComponent1", "BaseComponent1")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "BaseComponentBaseComponent1", "BaseComponent1")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [DataMember]
         public EntityCollection<NMRObject> Developments
@@ -125,7 +125,7 @@ namespace CyvoTra.Core.Web
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "BaseComponentBaseComponent1", "BaseComponent")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "BaseComponentBaseComponent1", "BaseComponent")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [DataMember]
         public NMRObject Template
@@ -179,7 +179,7 @@ namespace CyvoTra.Core.Web
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "BaseEntryNumberedAuthor", "NumberedAuthor")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "BaseEntryNumberedAuthor", "NumberedAuthor")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [DataMember]
         public EntityCollection<NumberedAuthor> Authors
@@ -217,11 +217,11 @@ namespace CyvoTra.Core.Web
             if (this is Setup)
                 return ComponentType.Setup;
             else if (this is Pulseprogram)
-                return ComponentType.Pulseprogram;
+                return ComponentType.PulseProgram;
             else if (this is Wave)
-                return ComponentType.Wave;
+                return ComponentType.WaveShape;
             else if (this is Cpd)
-                return ComponentType.Cpd;
+                return ComponentType.CPD;
             else if (this is Script)
                 return ComponentType.Script;
             else
@@ -330,7 +330,7 @@ namespace CyvoTra.Core.Web
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "NamedComponentSetup", "NamedComponent")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "NamedComponentSetup", "NamedComponent")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [DataMember]
         public EntityCollection<NamedComponent> NamedComponents
@@ -520,7 +520,7 @@ namespace CyvoTra.Core.Web
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "ExperimentSample", "Sample")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "ExperimentSample", "Sample")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [DataMember]
         public global::CyvoTra.Core.Web.Sample Sample
@@ -565,7 +565,7 @@ namespace CyvoTra.Core.Web
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "ExperimentUser", "User")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "ExperimentUser", "User")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [DataMember]
         public global::CyvoTra.Core.Web.User User
@@ -607,7 +607,7 @@ namespace CyvoTra.Core.Web
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "ExperimentSpectrometer", "Spectrometer")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "ExperimentSpectrometer", "Spectrometer")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [DataMember]
         public global::CyvoTra.Core.Web.Spectrometer Spectrometer
@@ -648,7 +648,7 @@ namespace CyvoTra.Core.Web
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "ExperimentSetup", "Setup")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "ExperimentSetup", "Setup")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [DataMember]
         public global::CyvoTra.Core.Web.Setup Setup
@@ -737,7 +737,7 @@ namespace CyvoTra.Core.Web
         /// </summary>
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Data.Entity.Design.EntityClassGenerator", "4.0.0.0")]
         [global::System.Xml.Serialization.XmlIgnoreAttribute()]
-        [global::System.Data.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "NamedComponentComponent", "NamedComponent")]
+        [global::System.Data.Entity.Core.Objects.DataClasses.EdmRelationshipNavigationPropertyAttribute("CyvoTradb", "NamedComponentComponent", "NamedComponent")]
         [global::System.Xml.Serialization.SoapIgnoreAttribute()]
         [DataMember]
         public EntityCollection<NamedComponent> NamedComponents

@@ -1,6 +1,6 @@
 using System.IO;
 using System.Reflection;
-using VadimSlynko.General.TextUtilities;
+using CyvoTra.Utils;
 
 
 namespace CyvoTra.Core.Web

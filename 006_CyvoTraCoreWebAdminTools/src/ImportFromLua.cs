@@ -281,7 +281,7 @@ namespace CyvoTra.Core.Web.AdminTools
 
                             switch (rCI.Type)
                             {
-                                case ComponentType.Pulseprogram:
+                                case ComponentType.PulseProgram:
                                     NewComponent = new Pulseprogram();
                                     NewComponent.Content =
                                         (from x in componentDefinition.Elements()
@@ -290,7 +290,7 @@ namespace CyvoTra.Core.Web.AdminTools
                                          select x.Value).Single();
                                     NewComponent.Script = "# Not applicable.";
                                     break;
-                                case ComponentType.Shape:
+                                case ComponentType.WaveShape:
                                     NewComponent = new Wave();
                                     NewComponent.Content =
                                         (from x in componentDefinition.Elements()
@@ -304,7 +304,7 @@ namespace CyvoTra.Core.Web.AdminTools
                                         + String.Format("ExpScope.AddParameter(\"components.{0}.factor\", 1.0)",
                                             rCI.Identifier) + Environment.NewLine;
                                     break;
-                                case ComponentType.Compound:
+                                case ComponentType.CPD:
                                     NewComponent = new Cpd();
                                     NewComponent.Content =
                                         (from x in componentDefinition.Elements()
@@ -325,7 +325,7 @@ namespace CyvoTra.Core.Web.AdminTools
                                                            select x.Value).Single();
                                     NewComponent.Content = string.Empty;
                                     break;
-                                case ComponentType.NMR:
+                                case ComponentType.Setup:
                                 default:
                                     break;
                             }
@@ -390,7 +390,7 @@ namespace CyvoTra.Core.Web.AdminTools
                     CONTEXT.SaveChanges();
 
                     // wiki pages.
-                    WikiPagesManager.CreateWikiPage(ComponentType.NMR, setupObject.Id, setupObject.Name);
+                    WikiPagesManager.CreateWikiPage(ComponentType.Setup, setupObject.Id, setupObject.Name);
                 }
 
                 // Component pages are created once, after all setups, because components are
@@ -483,13 +483,13 @@ namespace CyvoTra.Core.Web.AdminTools
                         switch ( LMatch.Value )
                         {
                             case "pulprog":
-                                rCI.Type = ComponentType.Pulseprogram;
+                                rCI.Type = ComponentType.PulseProgram;
                                 break;
                             case "cpdprg":
-                                rCI.Type = ComponentType.Compound;
+                                rCI.Type = ComponentType.CPD;
                                 break;
                             case "spnam":
-                                rCI.Type = ComponentType.Shape;
+                                rCI.Type = ComponentType.WaveShape;
                                 break;
                             case "script":
                                 rCI.Type = ComponentType.Script;
