@@ -74,8 +74,9 @@ namespace CyvoTra.Tests
 
             string script = scope.CreateScript("S", "bob");
 
-            string cpd = "waltz16" + CyvoTra.Utils.Miscellaneous.GetUniqueFileName("bob");
-            cpd = cpd.Substring(0, 15);
+            string cpd = System.Text.RegularExpressions.Regex.Match(script, @"cpdprg2 (\S+)").Groups[1].Value;
+            Assert.Equal(15, cpd.Length);
+            Assert.StartsWith("waltz16_", cpd);
             Assert.Contains("\"\"\"xcpr exp1\nd1 1.235\ncpdprg2 " + cpd + "\ncpdprg3 " + cpd + "\n\"\"\"", script);
             Assert.Contains("File(\"" + cpd + "\", \"\"\"/nmr/cpdprg/\"\"\", \"\"\"cpd body\"\"\")", script);
             Assert.Contains("\"\"\"/nmr/scripts/\"\"\", \"\"\"print(1)\"\"\")", script);

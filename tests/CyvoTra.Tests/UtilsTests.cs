@@ -32,9 +32,10 @@ namespace CyvoTra.Tests
         [Fact]
         public void GetUniqueFileName_JoinsTheTimeAndTheUserInLowerCase()
         {
-            DateTime now = DateTime.Now;
+            Func<DateTime, string> expected = now => "_" + now.Hour + now.Minute + now.Month + now.Year + ".alice";
+            string before = expected(DateTime.Now);
             string name = Miscellaneous.GetUniqueFileName("Alice");
-            Assert.Equal("_" + now.Hour + now.Minute + now.Month + now.Year + ".alice", name);
+            Assert.Contains(name, new[] { before, expected(DateTime.Now) });
         }
 
         [Fact]
