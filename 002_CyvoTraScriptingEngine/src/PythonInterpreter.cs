@@ -82,7 +82,8 @@ namespace CyvoTra.ScriptingEngine
             // A name left by an earlier script in the shared scope also matches here.
             if(_scope.ContainsVariable(ResultVariableName))
             {
-                final_result = _scope.GetVariable<object>(ResultVariableName).ToString();
+                // None comes back as null and reads as Python's "None".
+                final_result = (_scope.GetVariable<object>(ResultVariableName) ?? "None").ToString();
             }
             else
             {
@@ -105,16 +106,17 @@ namespace CyvoTra.ScriptingEngine
             searchPaths["DivisionOptions"] = PythonDivisionOptions.New;
 
             _engine = Python.CreateEngine(searchPaths);
+            _scope = _engine.CreateScope();
 
 
             foreach (string module in importModules)
             {
-                // Imported once per engine at construction, before any script runs.
-                Python.ImportModule(_engine, module);
+                // Imported once per engine at construction, before any script runs, and bound in
+                // the shared scope under its own name.
+                _scope.SetVariable(module, Python.ImportModule(_engine, module));
             }
 
 
-            _scope = _engine.CreateScope();
 
 
         }

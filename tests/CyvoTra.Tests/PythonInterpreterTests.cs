@@ -14,6 +14,15 @@ namespace CyvoTra.Tests
             Assert.Equal("2.5", python.Evaluate("result = half", "result").Replace(',', '.'));
             Assert.Equal(20, python.GetVariable("given"));
             Assert.Equal("The variable FinalResult is not defined in user code.", python.Evaluate("x = 1", "missing"));
+            Assert.Equal("None", python.Evaluate("nothing = None", "nothing"));
+        }
+
+        [Fact]
+        public void Evaluate_UsesThePreloadedModulesWithoutAnImport()
+        {
+            var python = new PythonInterpreter();
+            Assert.Equal("bbnbnb", python.Evaluate("text = re.sub('a', 'b', 'banana')", "text"));
+            Assert.Equal("3", python.Evaluate("floor = math.floor(3.7)", "floor"));
         }
 
         [Fact]
