@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -136,9 +137,8 @@ namespace CyvoTra.Core
         public void BrukerCommand(string commandName, double parameterValue, int precision)
         {
             // Rounds before formatting, for example 3.14159265 at precision 6 becomes "3.141593";
-            // ToString uses the current culture, so the decimal separator follows the thread
-            // culture.
-            BrukerCommand(commandName, Math.Round(parameterValue, precision).ToString());
+            // the spectrometer reads a decimal point whatever the thread culture.
+            BrukerCommand(commandName, Math.Round(parameterValue, precision).ToString(CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -199,7 +199,7 @@ namespace CyvoTra.Core
 
         public void AddParameter(string parameterName, double parameterValue)
         {
-            AddParameter(parameterName, parameterValue.ToString());
+            AddParameter(parameterName, parameterValue.ToString(CultureInfo.InvariantCulture));
         }
 
         /// <summary>
@@ -236,23 +236,25 @@ namespace CyvoTra.Core
             //2 - copy the content of the source into the target
             //2.1 - remove the child nodes in order to operate in a manner
             //      analogous to setting an href
-            XElement el2 = GetParameterElement(sourceField);
+            //    The source is taken as AddParameter left it, not through an earlier link.
+            XElement el2 = _content;
+            foreach (string name in sourceField.Split('.'))
+                el2 = el2?.Elements().FirstOrDefault(x => x.Attribute("name") != null && x.Attribute("name").Value == name);
             if (el2 == null)
                 throw new ParameterException("Cannot create a source parameter. Please report this error.", sourceField, currentOperation);
             // Children of an existing source are dropped, so after linking every lookup through
             // the source is redirected to the target.
             el2.RemoveNodes();
 
-            //2.2 - add an attribute to the newly created source element
-            XAttribute att = new XAttribute("href", targetField);
-            el2.Add(att);
+            //2.2 - set the href of the source element, replacing an earlier link
+            el2.SetAttributeValue("href", targetField);
         }
 
 
         /// <summary>
         /// Returns an int if the text parses as Int32, else a double if it parses as Double, else
         /// the raw string, so "5" comes back as int 5 and "5.0" as a double; the parses use the
-        /// current culture.
+        /// invariant culture, as the numbers are stored.
         /// </summary>
         public Object GetValue(string parameterName)
         {
@@ -279,10 +281,10 @@ namespace CyvoTra.Core
                 throw new ParameterException("Parameter has no value defined.", parameterName, currentOperation);
 
             Int32 intValue;
-            if (Int32.TryParse(ret, out intValue))
+            if (Int32.TryParse(ret, NumberStyles.Integer, CultureInfo.InvariantCulture, out intValue))
                 return intValue;
             Double doubleValue;
-            if (Double.TryParse(ret, out doubleValue))
+            if (Double.TryParse(ret, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out doubleValue))
                 return doubleValue;
 
             return ret;
@@ -381,8 +383,8 @@ namespace CyvoTra.Core
             StringBuilder scriptText = new StringBuilder();
 
             Assembly assembly = Assembly.GetExecutingAssembly();
-            StreamReader reader = new StreamReader(assembly.GetManifestResourceStream("CyvoTra.Core.ScriptTemplate.py"));
-            scriptText.Append(reader.ReadToEnd());
+            using (StreamReader reader = new StreamReader(assembly.GetManifestResourceStream("CyvoTra.Core.ScriptTemplate.py")))
+                scriptText.Append(reader.ReadToEnd());
 
             //replace the file name
             scriptText.Replace("##SCRIPTNAME##", scriptName + ".py");
@@ -421,7 +423,7 @@ namespace CyvoTra.Core
             {
                 // xcpr is optional: it is written first when present, and a missing value is
                 // ignored by catching ParameterException.
-                string xcpr = (string)GetValue("setup.xcpr");
+                string xcpr = Convert.ToString(GetValue("setup.xcpr"), CultureInfo.InvariantCulture);
                 userParSetup.AppendFormat("{0} {1}\n", "xcpr", xcpr);
             }
             catch (ParameterException)
@@ -459,34 +461,33 @@ namespace CyvoTra.Core
                     if (command.Contains("cpdprg"))
                     {
                         fileN = FixBrukerBug.FixCPDPRGFilenameLength(fileN);
-                        // The directory overrides are read with GetValue, which throws when the
-                        // key is missing, so the null fallback only applies when the value is
-                        // present but not a string.
-                        fileStruct.Directory = (String)GetValue("spectrometer.software.homedir.cpdprg");
+                        // A directory override that is not set reads as null, so the folder under
+                        // the home directory is used.
+                        fileStruct.Directory = (String)GetParameterElement("spectrometer.software.homedir.cpdprg")?.Attribute("value");
                         if (fileStruct.Directory == null)
                             fileStruct.Directory = homeDir + fileSepPath + "cpd" + fileSepPath;
                     }
                     else if (command.Contains("pulprog"))
                     {
-                        fileStruct.Directory = (String)GetValue("spectrometer.software.homedir.pulprog");
+                        fileStruct.Directory = (String)GetParameterElement("spectrometer.software.homedir.pulprog")?.Attribute("value");
                         if (fileStruct.Directory == null)
                             fileStruct.Directory = homeDir + fileSepPath + "pp" + fileSepPath;
                     }
                     else if (command.Contains("spnam"))
                     {
-                        fileStruct.Directory = (String)GetValue("spectrometer.software.homedir.spnam");
+                        fileStruct.Directory = (String)GetParameterElement("spectrometer.software.homedir.spnam")?.Attribute("value");
                         if (fileStruct.Directory == null)
                             fileStruct.Directory = homeDir + fileSepPath + "wave" + fileSepPath;
                     }
                     else if (Regex.Match(command, @"fq[1-4]list").Success)
                     {
-                        fileStruct.Directory = (String)GetValue("spectrometer.software.homedir.fq1list");
+                        fileStruct.Directory = (String)GetParameterElement("spectrometer.software.homedir.fq1list")?.Attribute("value");
                         if (fileStruct.Directory == null)
                             fileStruct.Directory = homeDir + fileSepPath + "f1" + fileSepPath;
                     }
                     else if (Regex.Match(command, @"script").Success)
                     {
-                        fileStruct.Directory = (String)GetValue("spectrometer.software.homedir.scripts");
+                        fileStruct.Directory = (String)GetParameterElement("spectrometer.software.homedir.scripts")?.Attribute("value");
                         if (fileStruct.Directory == null)
                             fileStruct.Directory = homeDir + fileSepPath + "scripts" + fileSepPath;
                     }
@@ -515,7 +516,7 @@ namespace CyvoTra.Core
 
             //find all files with names to be produced on the spectrometer
             //components -> Content -> to be written into specified files.
-            string componentsDir = (string)GetValue("spectrometer.software.homedir.macro");
+            string componentsDir = (string)GetParameterElement("spectrometer.software.homedir.macro")?.Attribute("value");
             if (componentsDir == null)
                 componentsDir = homeDir + fileSepPath + "mac" + fileSepPath;
 
@@ -562,9 +563,10 @@ namespace CyvoTra.Core
 
         /// <summary>
         /// Returns null rather than throwing when a path segment is missing; only the empty string
-        /// throws.
+        /// and links that lead back to a link being followed throw. followed holds the elements
+        /// whose href is being resolved.
         /// </summary>
-        private XElement GetParameterElement(string parName)
+        private XElement GetParameterElement(string parName, List<XElement> followed = null)
         {
             const string currentOperation = "GetParameterElement";
 
@@ -591,7 +593,13 @@ namespace CyvoTra.Core
                 if (oldEntry.Attribute("href") != null)
                 {
                     //elements are hrefs of one another
-                    oldEntry = GetParameterElement(oldEntry.Attribute("href").Value);
+                    followed = followed ?? new List<XElement>();
+                    if (followed.Contains(oldEntry))
+                        throw new ParameterException("Parameter links form a loop.", parName, currentOperation);
+                    XElement link = oldEntry;
+                    followed.Add(link);
+                    oldEntry = GetParameterElement(oldEntry.Attribute("href").Value, followed);
+                    followed.Remove(link);
                     if (oldEntry == null)
                         return null;
                 }
@@ -626,10 +634,10 @@ namespace CyvoTra.Core
         }
 
         /// <summary>
-        /// Substring patterns with no anchors, so "fq.list" accepts any single character in place
-        /// of the dot.
+        /// Substring patterns with no anchors; the fq lists are numbered 1 to 4, as CreateScript
+        /// places them.
         /// </summary>
-        private readonly string[] _fileParameterRegexArray = new string[] { @"pulprog", @"spnam", @"cpdprg", @"fq.list", @"script" };
+        private readonly string[] _fileParameterRegexArray = new string[] { @"pulprog", @"spnam", @"cpdprg", @"fq[1-4]list", @"script" };
 
         private struct fileEntry
         {

@@ -44,6 +44,25 @@ namespace CyvoTra.Tests
             Assert.Throws<ParameterException>(() => scope.GetValue("alias.old"));
             Assert.Throws<ParameterNotFoundException>(() => scope.LinkFields("other", "missing"));
             Assert.Throws<ParameterNullException>(() => scope.LinkFields("", "probe"));
+
+            scope.AddParameter("other.p1", "1");
+            scope.LinkFields("alias", "other");
+            Assert.Equal(1, scope.GetValue("alias.p1"));
+            Assert.Equal(9.5, scope.GetValue("probe.p1"));
+        }
+
+        [Fact]
+        public void LinkFields_LinksThatLeadBackThrowWhenRead()
+        {
+            var scope = new SetupScope("ExpScope");
+            scope.AddParameter("a.p1", "1");
+            scope.AddParameter("b.p1", "2");
+            scope.AddParameter("c.p1", "3");
+            scope.LinkFields("c", "c");
+            Assert.Throws<ParameterException>(() => scope.GetValue("c.p1"));
+            scope.LinkFields("a", "b");
+            scope.LinkFields("b", "a");
+            Assert.Throws<ParameterException>(() => scope.GetValue("a.p1"));
         }
 
         [Fact]
@@ -93,6 +112,40 @@ namespace CyvoTra.Tests
             Assert.Contains("\"\"\"ns 8\r\n\"\"\"", script);
             Assert.DoesNotContain("\n", script.Replace("\r\n", ""));
             Assert.Throws<ParameterException>(() => new SetupScope("ExpScope").CreateScript("S", "bob"));
+        }
+
+        [Fact]
+        public void CreateScript_UsesTheFoldersUnderTheHomeDirectoryWhenNoneIsSet()
+        {
+            var scope = new SetupScope("ExpScope");
+            scope.AddParameter("spectrometer.software.os", "Linux");
+            scope.AddParameter("spectrometer.software.homedir", "/nmr");
+            scope.AddComponent("zg", "zg", "pp body");
+            scope.BrukerFileCommand("pulprog", "zg");
+
+            string script = scope.CreateScript("S", "bob");
+
+            Assert.Contains(".mac\", \"\"\"/nmr/mac/\"\"\"", script);
+            Assert.Contains("\"\"\"/nmr/pp/\"\"\", \"\"\"pp body\"\"\"", script);
+        }
+
+        [Fact]
+        public void NumbersAreWrittenAndReadWithADecimalPointInAnyCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                var scope = NewScope("Linux");
+                scope.AddParameter("probe.p1", 9.5);
+                scope.BrukerCommand("p1", 9.5);
+                Assert.Equal(9.5, scope.GetValue("probe.p1"));
+                Assert.Contains("\"\"\"p1 9.5\n\"\"\"", scope.CreateScript("S", "bob"));
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
         }
 
         [Fact]
