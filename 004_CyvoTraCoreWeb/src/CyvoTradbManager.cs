@@ -86,9 +86,10 @@ namespace CyvoTra.Core.Web
         /// </summary>
         public static void ReInitializeDatabase()
         {
-            Stream streamScript = Assembly.GetExecutingAssembly().GetManifestResourceStream("CyvoTra.Core.Web.CyvoTradb.edmx.sql");
-            StreamReader reader = new StreamReader(streamScript);
-            string script = reader.ReadToEnd();
+            string script;
+            using (Stream streamScript = Assembly.GetExecutingAssembly().GetManifestResourceStream("CyvoTra.Core.Web.CyvoTradb.edmx.sql"))
+            using (StreamReader reader = new StreamReader(streamScript))
+                script = reader.ReadToEnd();
             // SqlCommand does not accept the GO batch separator, so the script is split on it and
             // each batch is run on its own. A GO followed by another character is not split.
             string[] scriptSplitter = { "GO\r\n", "GO ", "GO\t" };
@@ -145,7 +146,8 @@ namespace CyvoTra.Core.Web
             template = (from spec in db.BaseObjects.OfType<T>()
                         where (spec.Id == tID) && (spec.User.Username == userName)
                         select spec).FirstOrDefault();
-            db.Detach(template);
+            if (template != null)
+                db.Detach(template);
             return template;
         }
         /// <summary>

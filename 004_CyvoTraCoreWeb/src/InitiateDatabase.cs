@@ -15,7 +15,8 @@ namespace CyvoTra.Core.Web
         {
             const string assembly = "CyvoTra.Core.Web.ExampleSetup";
             string scriptFetchName = assembly + "." + fileName;
-            return new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(scriptFetchName)).ReadToEnd().ToLocalNewLine();
+            using (StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(scriptFetchName)))
+                return reader.ReadToEnd().ToLocalNewLine();
         }
 
 
