@@ -60,7 +60,8 @@ namespace CyvoTra.Utils
             foreach (AssemblyName childAssName in ass.GetReferencedAssemblies())
             {
                 // The load happens before the duplicate check, so every reference must be loadable
-                // even if it was already listed; a failed load is not caught here.
+                // even if it was already listed; a failed load, here or in a nested call, is not
+                // caught.
                 childAss = Assembly.Load(childAssName);
 
                 // The child is only recursed into when its name was newly added, so each assembly
@@ -73,7 +74,7 @@ namespace CyvoTra.Utils
                     GetAssembliesList(childAss, assList);
 
                 }
-                catch 
+                catch (ArgumentException)
                 {
                     //in case already exist exception - just ignore is already there
                 }
@@ -153,7 +154,7 @@ namespace CyvoTra.Utils
 
             /*
              * Building the unique file name:
-             * This string is formed by: hour, minute, month, year and theusername. 
+             * This string is formed by: hour, minute and month of two digits each, year and theusername. 
              * This combination without spaces of number and letter can be used as file name.
              * 
              * */
@@ -161,7 +162,7 @@ namespace CyvoTra.Utils
             #endregion
 
 
-            strUniqueName.AppendFormat("_{0}{1}{2}{3}.{4}", dateNow.Hour.ToString(), dateNow.Minute.ToString(), dateNow.Month.ToString(), dateNow.Year.ToString(), userName.ToLower());
+            strUniqueName.AppendFormat("_{0}{1}{2}{3}.{4}", dateNow.Hour.ToString("00"), dateNow.Minute.ToString("00"), dateNow.Month.ToString("00"), dateNow.Year.ToString(), userName.ToLower());
 
             return strUniqueName.ToString();
         }

@@ -32,7 +32,7 @@ namespace CyvoTra.Tests
         [Fact]
         public void GetUniqueFileName_JoinsTheTimeAndTheUserInLowerCase()
         {
-            Func<DateTime, string> expected = now => "_" + now.Hour + now.Minute + now.Month + now.Year + ".alice";
+            Func<DateTime, string> expected = now => now.ToString("_HHmmMMyyyy") + ".alice";
             string before = expected(DateTime.Now);
             string name = Miscellaneous.GetUniqueFileName("Alice");
             Assert.Contains(name, new[] { before, expected(DateTime.Now) });
