@@ -113,6 +113,7 @@ namespace CyvoTra.Core.Web.AdminTools
                 CurrentMsg.Msg = "masterContent does not have any objects.";
                 CurrentMsg.Number = -1;
                 Log.AddEntry(CurrentMsg, LogBookEntryType.Error);
+                return;
             }
 
             // populate macro list.
@@ -516,7 +517,7 @@ namespace CyvoTra.Core.Web.AdminTools
                     if ( !string.IsNullOrEmpty( lUaCode ) )
                     {
                         sbLine.AppendFormat( "# Unparsed lua code: {0}.", lUaCode );
-                        logmsg = new LogMessage(){Msg = string.Format("Unparsed lua code: {0}.", lUaCode) ,Number = objNumber};
+                        logmsg = new LogMessage(){Msg = string.Format("Unparsed lua code: {0}.", lUaCode) ,Number = objNumber + 1};
                         Log.AddEntry(logmsg, LogBookEntryType.Error);
                     }
                     else
