@@ -237,7 +237,7 @@ padding: 5px 0px 5px 5px; margin: 0px 40px 0px 5px"">
         public string Format(string raw, ScrewTurn.Wiki.PluginFramework.ContextInformation context, ScrewTurn.Wiki.PluginFramework.FormattingPhase phase)
         {
             if (context.Page == null) return raw; //no page to format
-            string formattedContent = raw;
+            string formattedContent = "";
             string pageName = context.Page.Name;
             // The name must end in _id_ followed by digits, so idNum holds only digits when it is
             // spliced into the queries.
@@ -291,95 +291,103 @@ padding: 5px 0px 5px 5px; margin: 0px 40px 0px 5px"">
                 return raw; //not target page
             }
             //---------- Execute the selcet statement
-            conn.Open();
-            System.Data.SqlClient.SqlDataReader nmrExpReader = command.ExecuteReader();
-
-            //------- Substitute the fileds in FormHtml ---------------------
-            while (nmrExpReader.Read()) 
+            try
             {
+                conn.Open();
+                System.Data.SqlClient.SqlDataReader nmrExpReader = command.ExecuteReader();
+
+                //------- Substitute the fileds in FormHtml ---------------------
+                while (nmrExpReader.Read()) 
+                {
                     
-                // Each row restarts from formHtml, so when the query returns several rows only the
-                // last row's values remain.
-                formattedContent = formHtml
-                    .Replace("##name##", HttpUtility.HtmlEncode((string)nmrExpReader["Name"]))
-                    .Replace("##memo##", HttpUtility.HtmlEncode((string)nmrExpReader["Memo"]))
-                    .Replace("##authors##", HttpUtility.HtmlEncode((string)nmrExpReader["Authors"]))
-                    .Replace("##content##", HttpUtility.HtmlEncode((string)nmrExpReader["Content"]));
+                    // Each row restarts from formHtml, so when the query returns several rows only the
+                    // last row's values remain.
+                    formattedContent = formHtml
+                        .Replace("##name##", HttpUtility.HtmlEncode(nmrExpReader["Name"].ToString()))
+                        .Replace("##memo##", HttpUtility.HtmlEncode(nmrExpReader["Memo"].ToString()))
+                        .Replace("##authors##", HttpUtility.HtmlEncode(nmrExpReader["Authors"].ToString()))
+                        .Replace("##content##", HttpUtility.HtmlEncode(nmrExpReader["Content"].ToString()));
+                    if (experiment)
+                    {
+						formattedContent = formattedContent.Replace("##dimentionality##", HttpUtility.HtmlEncode(nmrExpReader["Dim"].ToString()));
+						formattedContent = formattedContent.Replace("##type##", HttpUtility.HtmlEncode(nmrExpReader["Type"].ToString()));
+                        // The button goes after the panel and before the page's own text.
+                        formattedContent += GenerateButton.Replace("##targetid##", idNum);
+                    }
+                    
+                }
+                nmrExpReader.Close();
+                // The related lists reuse one connection and one command. Each reader must be closed
+                // before the next ExecuteReader, or the call fails while a reader is open.
                 if (experiment)
                 {
-					formattedContent = formattedContent.Replace("##dimentionality##", HttpUtility.HtmlEncode((string)nmrExpReader["Dim"]));
-					formattedContent = formattedContent.Replace("##type##", HttpUtility.HtmlEncode((string)nmrExpReader["Type"]));
-                    // The button goes after the panel and before the page's own text.
-                    formattedContent += GenerateButton.Replace("##targetid##", idNum);
-                }
-                    
-            }
-            nmrExpReader.Close();
-            // The related lists reuse one connection and one command. Each reader must be closed
-            // before the next ExecuteReader, or the call fails while a reader is open.
-            if (experiment)
-            {
-                string listHtml = "";
-                //----- Assiciate to the Pulse Programs ---------------
-                command.CommandText = FindPulseProgforExpSELECTQuery.Replace("##id##", idNum);
-                nmrExpReader = command.ExecuteReader();
-                while (nmrExpReader.Read())
-                {
+                    string listHtml = "";
+                    //----- Assiciate to the Pulse Programs ---------------
+                    command.CommandText = FindPulseProgforExpSELECTQuery.Replace("##id##", idNum);
+                    nmrExpReader = command.ExecuteReader();
+                    while (nmrExpReader.Read())
+                    {
+                        formattedContent = formattedContent
+                        .Replace("##pulseprogramname##", HttpUtility.HtmlEncode(nmrExpReader["Name"].ToString()));
+						// Ids go into links with attribute encoding and names with HTML encoding, as
+						// in the lists below.
+						formattedContent = formattedContent.Replace("##pulseprogramid##", HttpUtility.HtmlAttributeEncode(nmrExpReader["Id"].ToString()));
+                    }
+                    nmrExpReader.Close();
+                    // An experiment with no pulse program shows no name and no link id.
+                    formattedContent = formattedContent.Replace("##pulseprogramname##", "").Replace("##pulseprogramid##", "");
+                    //--- WaveShapes -------------------------------------------
+                    command.CommandText = FindWaveShapesforExpSELECTQuery.Replace("##id##", idNum);
+                    nmrExpReader = command.ExecuteReader();
+					// HasRows decides whether an empty list shows a notice line instead of links.
+					if (nmrExpReader.HasRows) {
+						while (nmrExpReader.Read()) 
+						{
+							listHtml += @"<li><a href=""WaveShape_id_" + HttpUtility.HtmlAttributeEncode(nmrExpReader["Id"].ToString()) + @".ashx"">" + HttpUtility.HtmlEncode(nmrExpReader["Name"].ToString()) + @"</a></li>";
+						}
+					} else listHtml = @"<li>There is no assiciated WaveShapes for this experiment.</li>";
                     formattedContent = formattedContent
-                    .Replace("##pulseprogramname##", HttpUtility.HtmlEncode((string)nmrExpReader["Name"]));
-					// Ids go into links with attribute encoding and names with HTML encoding, as
-					// in the lists below.
-					formattedContent = formattedContent.Replace("##pulseprogramid##", HttpUtility.HtmlAttributeEncode(nmrExpReader["Id"].ToString()));
-                }
-                nmrExpReader.Close();
-                //--- WaveShapes -------------------------------------------
-                command.CommandText = FindWaveShapesforExpSELECTQuery.Replace("##id##", idNum);
-                nmrExpReader = command.ExecuteReader();
-				// HasRows decides whether an empty list shows a notice line instead of links.
-				if (nmrExpReader.HasRows) {
-					while (nmrExpReader.Read()) 
-					{
-						listHtml += @"<li><a href=""WaveShape_id_" + HttpUtility.HtmlAttributeEncode(nmrExpReader["Id"].ToString()) + @".ashx"">" + HttpUtility.HtmlEncode(nmrExpReader["Name"].ToString()) + @"</a></li>";
-					}
-				} else listHtml = @"<li>There is no assiciated WaveShapes for this experiment.</li>";
-                formattedContent = formattedContent
-                .Replace("##waveshapelist##", listHtml);
-                // listHtml is reset after each list so that entries do not carry over into the
-                // next one.
-                listHtml = "";
-                nmrExpReader.Close();
-                //--- Cpds -------------------------------------------
-                command.CommandText = FindCPDsforExpSELECTQuery.Replace("##id##", idNum);
-                nmrExpReader = command.ExecuteReader();
-				if (nmrExpReader.HasRows) {
-					while (nmrExpReader.Read()) 
-					{
-						listHtml += @"<li><a href=""CPD_id_" + HttpUtility.HtmlAttributeEncode(nmrExpReader["Id"].ToString()) + @".ashx"">" + HttpUtility.HtmlEncode(nmrExpReader["Name"].ToString()) + @"</a></li>";
-					}
+                    .Replace("##waveshapelist##", listHtml);
+                    // listHtml is reset after each list so that entries do not carry over into the
+                    // next one.
+                    listHtml = "";
+                    nmrExpReader.Close();
+                    //--- Cpds -------------------------------------------
+                    command.CommandText = FindCPDsforExpSELECTQuery.Replace("##id##", idNum);
+                    nmrExpReader = command.ExecuteReader();
+					if (nmrExpReader.HasRows) {
+						while (nmrExpReader.Read()) 
+						{
+							listHtml += @"<li><a href=""CPD_id_" + HttpUtility.HtmlAttributeEncode(nmrExpReader["Id"].ToString()) + @".ashx"">" + HttpUtility.HtmlEncode(nmrExpReader["Name"].ToString()) + @"</a></li>";
+						}
                     
-				} else listHtml = @"<li>There is no assiciated Composite Pulse Scheems for this experiment.</li>";
-                formattedContent = formattedContent
-                .Replace("##cpdlist##", listHtml);
-                listHtml = "";
-                nmrExpReader.Close();
+					} else listHtml = @"<li>There is no assiciated Composite Pulse Scheems for this experiment.</li>";
+                    formattedContent = formattedContent
+                    .Replace("##cpdlist##", listHtml);
+                    listHtml = "";
+                    nmrExpReader.Close();
 			
-                //--- Scripts -------------------------------------------
-                command.CommandText = FindScriptsforExpSELECTQuery.Replace("##id##", idNum);
-                nmrExpReader = command.ExecuteReader();
-				if (nmrExpReader.HasRows) {
-					while (nmrExpReader.Read()) 
-					{
-						listHtml += @"<li><a href=""Script_id_" + HttpUtility.HtmlAttributeEncode(nmrExpReader["Id"].ToString()) + @".ashx"">" + HttpUtility.HtmlEncode(nmrExpReader["Name"].ToString()) + @"</a></li>";
-					}
+                    //--- Scripts -------------------------------------------
+                    command.CommandText = FindScriptsforExpSELECTQuery.Replace("##id##", idNum);
+                    nmrExpReader = command.ExecuteReader();
+					if (nmrExpReader.HasRows) {
+						while (nmrExpReader.Read()) 
+						{
+							listHtml += @"<li><a href=""Script_id_" + HttpUtility.HtmlAttributeEncode(nmrExpReader["Id"].ToString()) + @".ashx"">" + HttpUtility.HtmlEncode(nmrExpReader["Name"].ToString()) + @"</a></li>";
+						}
                     
-				} else listHtml = @"<li>There is no assiciated Scripts for this experiment.</li>";
-                formattedContent = formattedContent
-                .Replace("##scriptlist##", listHtml);
-                listHtml = "";
-                nmrExpReader.Close();
+					} else listHtml = @"<li>There is no assiciated Scripts for this experiment.</li>";
+                    formattedContent = formattedContent
+                    .Replace("##scriptlist##", listHtml);
+                    listHtml = "";
+                    nmrExpReader.Close();
 			
-            }//---------- End Experiment option ------------
-            conn.Close();
+                }//---------- End Experiment option ------------
+            }
+            finally
+            {
+                conn.Close();
+            }
             // The generated panel comes before the raw page text.
             return formattedContent + raw;
         }//-------- Format ---------------------------------------------------
