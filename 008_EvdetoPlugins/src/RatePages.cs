@@ -73,11 +73,13 @@ namespace Evdeto.Plugins
 
         public static bool AddRatePage(string pageName, float rating, int raters)
         {
-            if (Find(pageName) != null) return false;
-            _Host.LogEntry("Rating page entry created for page: " + pageName, LogEntryType.General, "SYSTEM");
-            RatePage su = new RatePage(pageName, rating, raters);
+            RatePage su;
             lock (_ratepages)
             {
+                // Checked under the lock, so two first votes for a new page make one entry.
+                if (Find(pageName) != null) return false;
+                _Host.LogEntry("Rating page entry created for page: " + pageName, LogEntryType.General, "SYSTEM");
+                su = new RatePage(pageName, rating, raters);
                 _ratepages.Add(su);
                 // Sorts again after each insert to keep the order that Find depends on.
                 _ratepages.Sort(new RatePageNameComparer());
@@ -88,32 +90,36 @@ namespace Evdeto.Plugins
 
         /// <summary>
         /// Keeps a running mean. For example, an average of 4 from 2 votes plus a vote of 1 gives
-        /// (8 + 1) / 3 = 3.
+        /// (8 + 1) / 3 = 3. The vote is counted and written under the lock, so votes from
+        /// concurrent requests are all kept.
         /// </summary>
         public static void AddRating(string pageName, int rating)
         {
-            RatePage rate = Find(pageName);
-            float newrate;
-            if (rate != null)
+            lock (_ratepages)
             {
-                if (rate.raters > 0)
+                RatePage rate = Find(pageName);
+                float newrate;
+                if (rate != null)
                 {
-                    newrate = rate.raters * rate.rating;
-                    newrate += rating;
-                    rate.raters += 1;
-                    rate.rating = (float)(newrate / rate.raters);
+                    if (rate.raters > 0)
+                    {
+                        newrate = rate.raters * rate.rating;
+                        newrate += rating;
+                        rate.raters += 1;
+                        rate.rating = (float)(newrate / rate.raters);
+                    }
+                    else
+                    {
+                        rate.raters = 1;
+                        rate.rating = rating;
+                    }
+                    DumpRatePages();
                 }
                 else
                 {
-                    rate.raters = 1;
-                    rate.rating = rating;
+                    AddRatePage(pageName, rating, 1);
+                    DumpRatePages();
                 }
-                DumpRatePages();
-            }
-            else
-            {
-                AddRatePage(pageName, rating, 1);
-                DumpRatePages();
             }
         }
 

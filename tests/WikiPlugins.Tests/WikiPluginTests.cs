@@ -45,6 +45,20 @@ namespace WikiPlugins.Tests
         }
 
         [Fact]
+        public void Rating_KeepsEveryVoteCastAtTheSameTime()
+        {
+            string publicDirectory = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(publicDirectory);
+            new Rating().Init(new Host(publicDirectory), "");
+
+            System.Threading.Tasks.Parallel.For(0, 1000, i => RatePages.AddRating("Busy", i % 2 == 0 ? 1 : 3));
+
+            Assert.Equal(1000, RatePages.Find("Busy").raters);
+            Assert.Equal(2, RatePages.Find("Busy").rating, 2);
+            Assert.Equal("Busy|" + RatePages.Find("Busy").rating + "|1000", File.ReadAllText(publicDirectory + "Ratings.cs"));
+        }
+
+        [Fact]
         public void NMRExperimentFormatter_LeavesOtherPagesAndIsDisabledWithoutItsServer()
         {
             Type type = typeof(NMRExperimentFormatterBase).Assembly.GetType("ScrewTurn.Wiki.PluginPack.NMRExperimentFormatter_old");
