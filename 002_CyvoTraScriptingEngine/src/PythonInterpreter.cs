@@ -117,8 +117,6 @@ namespace CyvoTra.ScriptingEngine
             }
 
 
-
-
         }
 
     }

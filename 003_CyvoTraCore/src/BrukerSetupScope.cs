@@ -596,10 +596,7 @@ namespace CyvoTra.Core
                     followed = followed ?? new List<XElement>();
                     if (followed.Contains(oldEntry))
                         throw new ParameterException("Parameter links form a loop.", parName, currentOperation);
-                    XElement link = oldEntry;
-                    followed.Add(link);
-                    oldEntry = GetParameterElement(oldEntry.Attribute("href").Value, followed);
-                    followed.Remove(link);
+                    oldEntry = GetParameterElement(oldEntry.Attribute("href").Value, new List<XElement>(followed) { oldEntry });
                     if (oldEntry == null)
                         return null;
                 }

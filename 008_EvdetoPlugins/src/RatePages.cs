@@ -73,13 +73,12 @@ namespace Evdeto.Plugins
 
         public static bool AddRatePage(string pageName, float rating, int raters)
         {
-            RatePage su;
+            RatePage su = new RatePage(pageName, rating, raters);
             lock (_ratepages)
             {
                 // Checked under the lock, so two first votes for a new page make one entry.
                 if (Find(pageName) != null) return false;
                 _Host.LogEntry("Rating page entry created for page: " + pageName, LogEntryType.General, "SYSTEM");
-                su = new RatePage(pageName, rating, raters);
                 _ratepages.Add(su);
                 // Sorts again after each insert to keep the order that Find depends on.
                 _ratepages.Sort(new RatePageNameComparer());
