@@ -1,6 +1,6 @@
 // Stand-in for the plug-in framework of the wiki that hosts the site: the wiki is a host program
-// that is not here. Only what the plug-ins of 007 and 008 and the example host use is given,
-// written from their calls.
+// that is not here. Only what the plug-ins of ScrewTurn.Wiki.PluginPack and Evdeto.Plugins and
+// the example host use is given, written from their calls.
 using System;
 using System.Web;
 
