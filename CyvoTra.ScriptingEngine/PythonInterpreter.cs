@@ -54,10 +54,7 @@ namespace CyvoTra.ScriptingEngine
                 var operations = _engine.GetService<ExceptionOperations>();
                 string err = operations.FormatException(syntaxException);
 
-                PythonSyntaxErrorException myNewException = new PythonSyntaxErrorException(err, syntaxException);
-
-                throw myNewException;
-
+                throw new PythonSyntaxErrorException(err, syntaxException);
             }
             catch (IronPython.Runtime.UnboundNameException unboundNameException)
             {
@@ -65,18 +62,14 @@ namespace CyvoTra.ScriptingEngine
                     unboundNameException.Message);
 
                 // Only the message is kept; the original exception is not attached.
-                PythonRuntimeException myNewException = new PythonRuntimeException(err);
-
-                throw myNewException;
+                throw new PythonRuntimeException(err);
             }
             catch (ArgumentTypeException argTypeException)
             {
                 string err = String.Format("ArgumentTypeException was thrown during python script evaluation. Message: '{0}'.",
                     argTypeException.Message);
 
-                PythonRuntimeException myNewException = new PythonRuntimeException(err);
-
-                throw myNewException;
+                throw new PythonRuntimeException(err);
             }
 
             // A name left by an earlier script in the shared scope also matches here.
@@ -90,24 +83,18 @@ namespace CyvoTra.ScriptingEngine
                 final_result = "The variable FinalResult is not defined in user code.";
             }
             return final_result;
-
-
-
         }
 
         public PythonInterpreter()
         {
             string[] importModules = new string[] { "math", "cmath", "datetime", "array", "re" };
-            Dictionary<string, object> searchPaths;
-
             // set the division to floating by default.
-            searchPaths = new Dictionary<string, object>();
+            Dictionary<string, object> engineOptions = new Dictionary<string, object>();
             // With this option, 7/2 yields 3.5 rather than 3.
-            searchPaths["DivisionOptions"] = PythonDivisionOptions.New;
+            engineOptions["DivisionOptions"] = PythonDivisionOptions.New;
 
-            _engine = Python.CreateEngine(searchPaths);
+            _engine = Python.CreateEngine(engineOptions);
             _scope = _engine.CreateScope();
-
 
             foreach (string module in importModules)
             {
@@ -115,8 +102,6 @@ namespace CyvoTra.ScriptingEngine
                 // the shared scope under its own name.
                 _scope.SetVariable(module, Python.ImportModule(_engine, module));
             }
-
-
         }
 
     }

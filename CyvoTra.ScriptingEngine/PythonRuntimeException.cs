@@ -1,5 +1,3 @@
-using System;
-
 namespace CyvoTra.ScriptingEngine
 {
     using System;
