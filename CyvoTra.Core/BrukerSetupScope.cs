@@ -225,8 +225,8 @@ namespace CyvoTra.Core
             #endregion
 
             //check the target field exists
-            XElement el1 = GetParameterElement(targetField);
-            if (el1 == null)
+            XElement targetElement = GetParameterElement(targetField);
+            if (targetElement == null)
                 throw new ParameterNotFoundException("Target parameter is not found.", targetField, currentOperation);
 
             //The target field's node exists, so
@@ -237,17 +237,17 @@ namespace CyvoTra.Core
             //2.1 - remove the child nodes in order to operate in a manner
             //      analogous to setting an href
             //    The source is taken as AddParameter left it, not through an earlier link.
-            XElement el2 = _content;
+            XElement sourceElement = _content;
             foreach (string name in sourceField.Split('.'))
-                el2 = el2?.Elements().FirstOrDefault(x => x.Attribute("name") != null && x.Attribute("name").Value == name);
-            if (el2 == null)
+                sourceElement = sourceElement?.Elements().FirstOrDefault(x => x.Attribute("name") != null && x.Attribute("name").Value == name);
+            if (sourceElement == null)
                 throw new ParameterException("Cannot create a source parameter. Please report this error.", sourceField, currentOperation);
             // Children of an existing source are dropped, so after linking every lookup through
             // the source is redirected to the target.
-            el2.RemoveNodes();
+            sourceElement.RemoveNodes();
 
             //2.2 - set the href of the source element, replacing an earlier link
-            el2.SetAttributeValue("href", targetField);
+            sourceElement.SetAttributeValue("href", targetField);
         }
 
 
@@ -292,8 +292,7 @@ namespace CyvoTra.Core
 
         public IPythonExecutionScope GetSecureScope()
         {
-            IPythonExecutionScope ss = new SecuredSetupScope(this);
-            return ss;
+            return new SecuredSetupScope(this);
         }
 
         /// <summary>
@@ -303,10 +302,9 @@ namespace CyvoTra.Core
         /// <returns></returns>
         public static SetupScope OpenSecuredSetupScope(SecuredSetupScope sss)
         {
-            // Exposes the full scope behind a secured one; _secureContent is internal, so only
+            // Exposes the full scope behind a secured one; _setupScope is internal, so only
             // this assembly can unwrap it.
-            SetupScope ss = sss._secureContent;
-            return ss;
+            return sss._setupScope;
         }
         
         /// <summary>
@@ -402,14 +400,12 @@ namespace CyvoTra.Core
             IEnumerable<XElement> setupContents = null;
             try
             {
-                GetParameterElement("setup");
                 setupContents = GetParameterElement("setup").Descendants();
             }
-            catch (Exception equal)
+            catch (Exception x)
             {
                 //throw the approapriate exception
-                ParameterException pe = new ParameterException("The bruker setup is not formed. Use BrukerCommand and BrukerFileCommand to form bruker macro.", equal);
-                throw pe;
+                throw new ParameterException("The bruker setup is not formed. Use BrukerCommand and BrukerFileCommand to form bruker macro.", x);
             }
 
 
@@ -654,54 +650,54 @@ namespace CyvoTra.Core
     {
         //parent insecure SetupScope. Information given to the secured scope are first
         //processed by the insecure counterpart.
-        internal SetupScope _secureContent;
+        internal SetupScope _setupScope;
         /// <summary>
         /// The restricted view forwards only the builder and read calls; CreateScript, AddComponent
         /// and LoadParameterSet are not reachable through it.
         /// </summary>
         public SecuredSetupScope(SetupScope insecureSetupScope)
         {
-            _secureContent = insecureSetupScope;
+            _setupScope = insecureSetupScope;
         }
 
         public void BrukerFileCommand(string commandName, string componentName)
         {
-            _secureContent.BrukerFileCommand(commandName, componentName);
+            _setupScope.BrukerFileCommand(commandName, componentName);
         }
 
         public void BrukerCommand(string commandName, string parameterValue)
         {
-            _secureContent.BrukerCommand(commandName, parameterValue);
+            _setupScope.BrukerCommand(commandName, parameterValue);
         }
 
         public void BrukerCommand(string commandName, double parameterValue)
         {
-            _secureContent.BrukerCommand(commandName, parameterValue);
+            _setupScope.BrukerCommand(commandName, parameterValue);
         }
 
         public void BrukerCommand(string commandName, double parameterValue, int precision)
         {
-            _secureContent.BrukerCommand(commandName, parameterValue, precision);
+            _setupScope.BrukerCommand(commandName, parameterValue, precision);
         }
 
         public void AddParameter(string parameterName, string parameterValue)
         {
-            _secureContent.AddParameter(parameterName, parameterValue);
+            _setupScope.AddParameter(parameterName, parameterValue);
         }
 
         public void AddParameter(string parameterName, double parameterValue)
         {
-            _secureContent.AddParameter(parameterName, parameterValue);
+            _setupScope.AddParameter(parameterName, parameterValue);
         }
 
         public void LinkFields(string sourceField, string targetField)
         {
-            _secureContent.LinkFields(sourceField, targetField);
+            _setupScope.LinkFields(sourceField, targetField);
         }
 
         public object GetValue(string parameterName)
         {
-            return _secureContent.GetValue(parameterName);
+            return _setupScope.GetValue(parameterName);
         }
     }
 

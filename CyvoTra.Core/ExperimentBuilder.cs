@@ -205,9 +205,9 @@ namespace CyvoTra.Core
         {
             // Only Environment.NewLine is indented, so the script must use the platform line
             // ending. The first line gets its indent from the template.
-            string script2 = script.Replace(Environment.NewLine, Environment.NewLine + "    ");
+            string indented = script.Replace(Environment.NewLine, Environment.NewLine + "    ");
             string template = "def func_{0}():\n    ComponentName=\"components.{0}\"\n    {1}\nfunc_{0}()\n\n";
-            return String.Format(template, name, script2).ToLocalNewLine();
+            return String.Format(template, name, indented).ToLocalNewLine();
         }
 
         private static string EscapePythonString(string value)

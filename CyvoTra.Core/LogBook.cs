@@ -35,8 +35,7 @@ namespace CyvoTra.Core
         {
             get 
             {
-                List<T> ret = new List<T>(log.Where(entr => entr.EntryType == LogBookEntryType.Error).Select(entr => entr.EntryContent));
-                return ret;
+                return new List<T>(log.Where(entr => entr.EntryType == LogBookEntryType.Error).Select(entr => entr.EntryContent));
             }
         }
 
@@ -59,8 +58,7 @@ namespace CyvoTra.Core
 
         public void AddEntry(T message, LogBookEntryType entryType, int level)
         {
-            Entry newEntry = new Entry(message, level, entryType);
-            log.Enqueue(newEntry);
+            log.Enqueue(new Entry(message, level, entryType));
         }
 
         /// <summary>
@@ -91,8 +89,7 @@ namespace CyvoTra.Core
                 LogBookEntryType entryType;
                 int levelInLog;
                 T msg = log.ReadEntry(out entryType, out levelInLog);
-                Entry entr1 = new Entry(msg, levelInLog + atLevel, entryType);
-                this.log.Enqueue(entr1);
+                this.log.Enqueue(new Entry(msg, levelInLog + atLevel, entryType));
             }
         }
 
