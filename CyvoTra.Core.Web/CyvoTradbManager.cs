@@ -29,16 +29,15 @@ namespace CyvoTra.Core.Web
             {
                 Component = component,
                 Developments = component.Template.Developments,
-                LatestVersion = (int?)(from obj in component.FirstVersion.DerivedVersions.OfType<NMRObject>()
-                                       let comp = obj
+                LatestVersion = (int?)(from comp in component.FirstVersion.DerivedVersions.OfType<NMRObject>()
                                        where comp.IsPrivate == false
                                        select comp.VersionNumber).Max(),
-                Authors = component.Authors.OrderBy<NumberedAuthor, int>(auth => auth.Index).Select(auth => auth.User)
+                Authors = component.Authors.OrderBy(auth => auth.Index).Select(auth => auth.User)
             }).FirstOrDefault();
             if (source == null)
-                {
-                    throw new ArgumentException("CyvoTradbManager; setIsPrivate; Cannot find an entry with ID = " + componentGuid.ToString(), "componentGuid");
-                }
+            {
+                throw new ArgumentException("CyvoTradbManager; setIsPrivate; Cannot find an entry with ID = " + componentGuid.ToString(), "componentGuid");
+            }
             var authors = from b in source.Authors
                           where b.Username == username
                           select b;
@@ -58,7 +57,7 @@ namespace CyvoTra.Core.Web
             // Example: public versions 0, 1 and 2 give 3 here. With no public version the
             // component becomes version 0.
             source.Component.VersionNumber = (source.LatestVersion == null) ? 0 : source.LatestVersion.Value + 1;
-             VersionNumber = source.Component.VersionNumber;
+            VersionNumber = source.Component.VersionNumber;
             // Version 0 starts a new chain, so the component becomes its own first version, and
             // the template and its developments are pointed at it too.
             if (VersionNumber == 0)
@@ -72,7 +71,7 @@ namespace CyvoTra.Core.Web
             }
             compName = source.Component.Name;
             db.SaveChanges();
-           return compName;
+            return compName;
         }
 
 
@@ -140,12 +139,10 @@ namespace CyvoTra.Core.Web
         /// </summary>
         public static T GetHardObject<T>(Guid tID, string userName) where T : HardObject
         {
-            CyvoTradbContainer db;
-            T template;
-            db = new CyvoTradbContainer();
-            template = (from spec in db.BaseObjects.OfType<T>()
-                        where (spec.Id == tID) && (spec.User.Username == userName)
-                        select spec).FirstOrDefault();
+            CyvoTradbContainer db = new CyvoTradbContainer();
+            T template = (from spec in db.BaseObjects.OfType<T>()
+                          where (spec.Id == tID) && (spec.User.Username == userName)
+                          select spec).FirstOrDefault();
             if (template != null)
                 db.Detach(template);
             return template;

@@ -13,8 +13,8 @@ namespace CyvoTra.Core.Web
         /// </summary>
         public static string LoadScript(string fileName)
         {
-            const string assembly = "CyvoTra.Core.Web.ExampleSetup";
-            string scriptFetchName = assembly + "." + fileName;
+            const string resourceNamespace = "CyvoTra.Core.Web.ExampleSetup";
+            string scriptFetchName = resourceNamespace + "." + fileName;
             using (StreamReader reader = new StreamReader(Assembly.GetExecutingAssembly().GetManifestResourceStream(scriptFetchName)))
                 return reader.ReadToEnd().ToLocalNewLine();
         }
