@@ -70,15 +70,15 @@ namespace CyvoTra.Core.Web.AdminTools
                     continue;
                 }
 
-                string dif = match.Groups[1].Value.Trim();
-                string pyt = match.Groups[2].Value.Trim();
+                string luaName = match.Groups[1].Value.Trim();
+                string pythonName = match.Groups[2].Value.Trim();
 
                 // If a key is listed twice, the first entry wins and later ones are ignored.
-                if (!String.IsNullOrEmpty(dif) &&
-                    !String.IsNullOrEmpty(pyt) &&
-                    !VarTransforms.ContainsKey(dif))
+                if (!String.IsNullOrEmpty(luaName) &&
+                    !String.IsNullOrEmpty(pythonName) &&
+                    !VarTransforms.ContainsKey(luaName))
                 {
-                    VarTransforms.Add(dif, pyt);
+                    VarTransforms.Add(luaName, pythonName);
                 }
             }
         }
@@ -97,7 +97,7 @@ namespace CyvoTra.Core.Web.AdminTools
             LogMessage CurrentMsg = new LogMessage() { Msg = "Begining Import From XML.", Number = -1 };
             Log.AddEntry(CurrentMsg, LogBookEntryType.Database);
 
-            List<System.Xml.Linq.XElement> rootObjects = null;
+            List<XElement> rootObjects = null;
             XElement root = XElement.Parse(masterContent);
             if (root.HasElements)
             {
@@ -131,30 +131,30 @@ namespace CyvoTra.Core.Web.AdminTools
                     group m by mn into groups
                     select groups.LastOrDefault();
 
-             macros = q.ToList();
+            macros = q.ToList();
 
-             CurrentMsg.Msg = String.Format("{0} macro objects identified.", macros.Count);            
-             CurrentMsg.Msg += System.Environment.NewLine;
-             CurrentMsg.Number = -1;
+            CurrentMsg.Msg = String.Format("{0} macro objects identified.", macros.Count);            
+            CurrentMsg.Msg += System.Environment.NewLine;
+            CurrentMsg.Number = -1;
 
-             for (int i = 0; i < macros.Count; i++)
-             {
-                 // Single() throws if a macro has no "Macro Name" element or has more than one.
-                 string name = (from so in macros[i].Elements()
-                                where so.Attribute("name") != null
-                                    && so.Attribute("name").Value == "Macro Name"
-                                select so.Value).Single();
+            for (int i = 0; i < macros.Count; i++)
+            {
+                // Single() throws if a macro has no "Macro Name" element or has more than one.
+                string name = (from so in macros[i].Elements()
+                               where so.Attribute("name") != null
+                                   && so.Attribute("name").Value == "Macro Name"
+                               select so.Value).Single();
 
-                 CurrentMsg.Msg += String.Format("   {0}: {1}.", i + 1, name);
-                 CurrentMsg.Msg += System.Environment.NewLine;
-             }
+                CurrentMsg.Msg += String.Format("   {0}: {1}.", i + 1, name);
+                CurrentMsg.Msg += System.Environment.NewLine;
+            }
 
-             Log.AddEntry(CurrentMsg, LogBookEntryType.Information);
+            Log.AddEntry(CurrentMsg, LogBookEntryType.Information);
 
-             // cache all created components.
-             Dictionary<string, Component> Components = new Dictionary<string, Component>();
+            // cache all created components.
+            Dictionary<string, Component> Components = new Dictionary<string, Component>();
 
-             // entity framework context.
+            // entity framework context.
             using (CyvoTradbContainer CONTEXT = new CyvoTradbContainer())
             {
                 // get user with authority to modify and add to idea database.
@@ -171,16 +171,15 @@ namespace CyvoTra.Core.Web.AdminTools
                 for (int iObj = 0; iObj < macros.Count; iObj++)
                 {
                     // current object to be imported from LUA.
-                    XElement mO = macros[iObj];
+                    XElement macroObject = macros[iObj];
 
                     // get the body of the setup file.
-                    string body = null;
                     // Body, Macro Name, Memo, Type (CARA) and Dimension must each appear exactly
                     // once in a macro object, otherwise Single() throws and the import stops.
-                    body = (from x in mO.Elements()
-                            where x.Attribute("name") != null
-                                && x.Attribute("name").Value == "Body"
-                            select x.Value).Single();
+                    string body = (from x in macroObject.Elements()
+                                   where x.Attribute("name") != null
+                                       && x.Attribute("name").Value == "Body"
+                                   select x.Value).Single();
                     
                     // create Setup object.
                     Setup setupObject = new Setup();
@@ -193,27 +192,27 @@ namespace CyvoTra.Core.Web.AdminTools
                     setupObject.Template=setupObject;
                     setupObject.VersionNumber=0;
                     setupObject.VersionInfo="Imported from CARA database";
-                    setupObject.Name = (from so in mO.Elements()
+                    setupObject.Name = (from so in macroObject.Elements()
                                         where so.Attribute("name") != null
                                             && so.Attribute("name").Value == "Macro Name"
                                         select so.Value).Single();
 
                     // Check size and shorten if needed.
-                    if (setupObject.Name.Length > 50)
+                    if (setupObject.Name.Length > Sanitar.Name.MaxLength)
                         setupObject.Name = setupObject.Name.Substring(0, 49);
                     
-                    setupObject.Info = (from so in mO.Elements()
+                    setupObject.Info = (from so in macroObject.Elements()
                                         where so.Attribute("name") != null
                                             && so.Attribute("name").Value == "Memo"
                                         select so.Value).Single();
                     
-                    setupObject.Type = (from so in mO.Elements()
+                    setupObject.Type = (from so in macroObject.Elements()
                                         where so.Attribute("name") != null
                                             && so.Attribute("name").Value == "Type (CARA)"
                                         select so.Value).Single();
 
                     // put into object before parsing - order is important!
-                    setupObject.Dimentionality = DimentionalityExtensions.Parse( (from so in mO.Elements()
+                    setupObject.Dimentionality = DimentionalityExtensions.Parse( (from so in macroObject.Elements()
                                                                                   where so.Attribute("name") != null
                                                                                       && so.Attribute("name").Value == "Dimension"
                                                                                   select so.Value).Single());
@@ -231,7 +230,6 @@ namespace CyvoTra.Core.Web.AdminTools
                     Log.AddEntry(CurrentMsg, LogBookEntryType.Information);
 
                     Log.DefaultLevel++;
-                    int N_ADDED = 0;
                     foreach (ComponentItem rCI in relatedComponents)
                     {
                         Component NewComponent = null;
@@ -344,14 +342,13 @@ namespace CyvoTra.Core.Web.AdminTools
                             // Memo is optional for components: SingleOrDefault gives null when it
                             // is absent and "Not available" is stored. More than one Memo still
                             // throws.
-                            string esa = (from field in componentDefinition.Elements()
-                                               where field.Attribute("name") != null
-                                                   && field.Attribute("name").Value == "Memo"
-                                               select field.Value).SingleOrDefault();
-                            NewComponent.Info = esa == null ? "Not available" : esa;
+                            string memo = (from field in componentDefinition.Elements()
+                                           where field.Attribute("name") != null
+                                               && field.Attribute("name").Value == "Memo"
+                                           select field.Value).SingleOrDefault();
+                            NewComponent.Info = memo == null ? "Not available" : memo;
 
                             Components.Add(NewComponent.Name, NewComponent);
-                            N_ADDED++;
                             CurrentMsg.Number = iObj + 1;
                             CurrentMsg.Msg = String.Format("{0} component is NEW.", rCI.Name);
                             Log.AddEntry(CurrentMsg, LogBookEntryType.Information);
@@ -538,7 +535,7 @@ namespace CyvoTra.Core.Web.AdminTools
             }
             Log.DefaultLevel--;
 
-            relatedComponents = cItems.Values.ToList<ComponentItem>();
+            relatedComponents = cItems.Values.ToList();
 
             return ( sbHeader.ToString() );
         }
@@ -592,16 +589,13 @@ namespace CyvoTra.Core.Web.AdminTools
         /// </summary>
         private string VariableLookup( string luaVar, int objNumber )
         {
-            string returnVal = luaVar;
-
             if ( VarTransforms.ContainsKey(luaVar) )
                 return VarTransforms[luaVar];
 
             LogMessage logmsg = new LogMessage() { Msg = string.Format( "{0} lua variable is not found in the transformation list.", luaVar ), Number = objNumber + 1 };
             Log.AddEntry(logmsg, LogBookEntryType.Error);
 
-
-            return returnVal;
+            return luaVar;
         }
 
         /// <summary>
@@ -625,7 +619,7 @@ namespace CyvoTra.Core.Web.AdminTools
         private string RemoveHeadSpacesInAllLines( string text )
         {
             // remove blank first line.
-            List<string> lines = text.Split( '\n' ).ToList<string>();
+            List<string> lines = text.Split( '\n' ).ToList();
             if ( string.IsNullOrEmpty( lines[0] ) )
                 lines.RemoveAt( 0 );
 
