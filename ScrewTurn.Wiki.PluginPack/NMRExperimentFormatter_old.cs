@@ -265,19 +265,19 @@ padding: 5px 0px 5px 5px; margin: 0px 40px 0px 5px"">
                 command.CommandText = PpSELECTQuery.Replace("##id##", idNum);
                 // Pages other than experiments blank the dimensionality and type fields and hide
                 // both ##display## elements.
-                formHtml = formHtml.Replace("##dimentionality##", "").Replace("##type##", ""); ; //hide these fileds for pulse progarm page
+                formHtml = formHtml.Replace("##dimentionality##", "").Replace("##type##", ""); //hide these fileds for pulse progarm page
                 formHtml = formHtml.Replace("##display##", "display:none");
             }
             else if (pageName.Contains("WaveShape")) //if waveshape page
             {
                 command.CommandText = WsSELECTQuery.Replace("##id##", idNum);
-                formHtml = formHtml.Replace("##dimentionality##", "").Replace("##type##", ""); ; //hide these fileds for waveshape page
+                formHtml = formHtml.Replace("##dimentionality##", "").Replace("##type##", ""); //hide these fileds for waveshape page
                 formHtml = formHtml.Replace("##display##", "display:none");
             }
             else if (pageName.Contains("CPD")) //if cpd scheme page
             {
                 command.CommandText = CpdSELECTQuery.Replace("##id##", idNum);
-                formHtml = formHtml.Replace("##dimentionality##", "").Replace("##type##", ""); ; //hide these fileds for cpd scheme page
+                formHtml = formHtml.Replace("##dimentionality##", "").Replace("##type##", ""); //hide these fileds for cpd scheme page
                 formHtml = formHtml.Replace("##display##", "display:none");
             }
             else if (pageName.Contains("Script")) //if script page

@@ -83,9 +83,9 @@ namespace ScrewTurn.Wiki.PluginPack {
 					for(int i = 0; i < hits.Count - 1; i++) {
 						total += hits[i + 1].DateTime.Subtract(hits[i].DateTime).TotalSeconds;
 					}
-					// The cast drops the fraction before scaling by 10,000,000 ticks per second.
+					// The cast drops the fraction before scaling to ticks.
 					// For example, gaps of 10 s and 15 s average 12.5 s, which becomes 12 s.
-					return new TimeSpan((long)(total / (hits.Count - 1)) * 10000000);
+					return new TimeSpan((long)(total / (hits.Count - 1)) * TimeSpan.TicksPerSecond);
 				}
 				else return new TimeSpan(0);
 			}
