@@ -73,18 +73,18 @@ namespace Evdeto.Plugins
 
         public static bool AddRatePage(string pageName, float rating, int raters)
         {
-            RatePage su = new RatePage(pageName, rating, raters);
+            RatePage newPage = new RatePage(pageName, rating, raters);
             lock (_ratepages)
             {
                 // Checked under the lock, so two first votes for a new page make one entry.
                 if (Find(pageName) != null) return false;
                 _Host.LogEntry("Rating page entry created for page: " + pageName, LogEntryType.General, "SYSTEM");
-                _ratepages.Add(su);
+                _ratepages.Add(newPage);
                 // Sorts again after each insert to keep the order that Find depends on.
                 _ratepages.Sort(new RatePageNameComparer());
                 DumpRatePages();
             }
-            return (su != null);
+            return (newPage != null);
         }
 
         /// <summary>
